@@ -5,6 +5,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using noSyClasses;
 using System.Windows.Forms;
+using System.Drawing;
 using System.Drawing.Imaging;
 using noSyFetch;
 using System.ComponentModel;
@@ -208,6 +209,7 @@ namespace noSyFetch
 
                 if (settings.OptImages == true)
                 {
+                    OptimiseImages(offlineRoot, rootDir);
                 }
             }
             else
@@ -323,6 +325,40 @@ namespace noSyFetch
                 }
             }
             worker.ReportProgress(0, new ProgressReport(jobIndex, "Fetching Images", _fileCount, -1, 50, -1, -1));
+        }
+
+        /// <summary>
+        /// Scales each fetched image that is larger than the PSP's screen down to fit within it,
+        /// keeping its proportions, and saves it back under the same name and in the same format.
+        /// </summary>
+        private void OptimiseImages(string offlineRoot, string rootDir)
+        {
+            foreach (KeyValuePair<string, string> kvPair in masterImageStore)
+            {
+                string url = FixUrl(origRootUrl, kvPair.Key);
+                string imageFile = offlineRoot + "\\" + rootDir + "\\" + prefix_image + kvPair.Value + url.Substring(url.LastIndexOf("."));
+                try
+                {
+                    Bitmap scaled;
+                    ImageFormat format;
+                    using (Image image = Image.FromFile(imageFile))
+                    {
+                        float scale = Math.Min(480f / image.Width, 272f / image.Height);
+                        if (scale >= 1)
+                        {
+                            continue;
+                        }
+                        format = image.RawFormat;
+                        scaled = new Bitmap(image, Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
+                    }
+                    scaled.Save(imageFile, format);
+                    scaled.Dispose();
+                }
+                catch
+                {
+                    // not fetched, or not an image : leave it as it is
+                }
+            }
         }
 
         private void GetCSS(string offlineRoot, string rootDir, int jobIndex, string parentPath, BackgroundWorker worker, DoWorkEventArgs e)
@@ -1033,7 +1069,7 @@ namespace noSyFetch
                 
                 System.Uri img = new System.Uri(url);
 
-                wcClient.DownloadFileAsync(img, offlineRoot + "\\" + rootDir + "\\" + prefix + newname + fileExt);
+                wcClient.DownloadFile(img, offlineRoot + "\\" + rootDir + "\\" + prefix + newname + fileExt);
                 _fileCount++;
 
             }
