@@ -341,7 +341,8 @@ namespace noSyFetch
                 {
                     Bitmap scaled;
                     ImageFormat format;
-                    using (Image image = Image.FromFile(imageFile))
+                    using (FileStream file = File.OpenRead(imageFile))
+                    using (Image image = Image.FromStream(file))
                     {
                         float scale = Math.Min(480f / image.Width, 272f / image.Height);
                         if (scale >= 1)
@@ -351,7 +352,10 @@ namespace noSyFetch
                         format = image.RawFormat;
                         scaled = new Bitmap(image, Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
                     }
-                    scaled.Save(imageFile, format);
+                    using (FileStream file = File.Create(imageFile))
+                    {
+                        scaled.Save(file, format);
+                    }
                     scaled.Dispose();
                 }
                 catch

@@ -842,6 +842,7 @@ namespace noSyControls
             if (worker.CancellationPending == true)
             {
                 worker.ReportProgress(0, new noSyFetch.nosyFetch.ProgressReport(jobIndex, "Job Cancelled", -1, 100, 100, 100, 100));
+                ((DataGridViewProgressCell)row.Cells["Progress_Col"]).Complete = true;
                 e.Cancel = true;
             }
             else
