@@ -527,9 +527,9 @@ namespace noSyControls
                 StreamWriter mysw = System.IO.File.CreateText(rootFile);
                 mysw.Write(bStrHTML);
                 mysw.Close();
-                this.pictureBox2.Image.Save(rootDir + "noSyRoot\\ts.gif");
-                this.pictureBox3.Image.Save(rootDir + "noSyRoot\\logo.gif");
-                this.pictureBox4.Image.Save(rootDir + "noSyRoot\\bullet.gif");
+                this.pictureBox2.Image.Save(Path.Combine(rootDir + "noSyRoot", "ts.gif"));
+                this.pictureBox3.Image.Save(Path.Combine(rootDir + "noSyRoot", "logo.gif"));
+                this.pictureBox4.Image.Save(Path.Combine(rootDir + "noSyRoot", "bullet.gif"));
             }
             catch (Exception ex)
             {
