@@ -77,6 +77,7 @@ namespace noSy.Tests
                 Directory.CreateDirectory(app.Root + "/psp");
                 FetchedJob(app, "1", "First at today");
                 FetchedJob(app, "2", "Second at today");
+                Directory.CreateDirectory(app.Root + "/pc/3");
                 app.Start();
                 for (int run = 0; run < 2; run++)
                 {
@@ -86,9 +87,11 @@ namespace noSy.Tests
                     download.ShowJobs(app.Root + "/pc/");
                     download.EnableButtons();
                     CheckedListBox jobs = app.Find<CheckedListBox>("ucDownload1", "clbJobs");
-                    Assert.Equal(new[] { "First at today", "Second at today" }, jobs.Items.Cast<string>().OrderBy(s => s).ToArray());
-                    jobs.SetItemChecked(0, true);
-                    jobs.SetItemChecked(1, true);
+                    Assert.Equal(new[] { "3", "First at today", "Second at today" }, jobs.Items.Cast<string>().OrderBy(s => s).ToArray());
+                    for (int item = 0; item < jobs.Items.Count; item++)
+                    {
+                        jobs.SetItemChecked(item, jobs.Items[item].ToString() != "3");
+                    }
                     app.Find<Button>("ucDownload1", "btnDownload").PerformClick();
                     Assert.Equal(Color.Orange, app.Find<Control>("ledOrange").BackColor);
                     app.PumpUntil(delegate { return app.Find<Control>("ucDownloadJobs1").Visible; });
@@ -99,6 +102,7 @@ namespace noSy.Tests
 
                 string index = File.ReadAllText(app.Root + "/psp/noSyRoot/index.html");
                 Assert.Contains(">First at today</a>", index);
+                Assert.False(Directory.Exists(app.Root + "/psp/noSyRoot/3"));
                 Assert.Contains("file:\\PSP\\COMMON\\noSyroot\\2\\file_1.html", index);
                 foreach (string image in new[] { "ts.gif", "logo.gif", "bullet.gif" })
                 {
