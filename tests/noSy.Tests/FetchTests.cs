@@ -90,6 +90,8 @@ namespace noSy.Tests
             using (Site site = TestSite())
             using (App app = new App())
             {
+                // slow enough that a download still running when the fetch goes on shows
+                site.Delay = 100;
                 app.Settings(delegate (noSySettings s) { s.OptImages = true; });
                 app.Start();
                 app.AddJob("Site", site.Url + "index.html", 1);
