@@ -147,6 +147,35 @@ namespace noSy.Tests
         }
 
         [Fact]
+        public void JobsFetchedTogetherEachTakeAFolderOfTheirOwn()
+        {
+            using (Site site = new Site())
+            using (App app = new App())
+            {
+                string[] titles = { "Alpha", "Beta", "Gamma", "Delta" };
+                app.Settings(delegate { });
+                app.Start();
+                foreach (string title in titles)
+                {
+                    site.Add(title + ".html", "<html><body><h1>" + title + "</h1></body></html>");
+                    app.AddJob(title, site.Url + title + ".html", 1);
+                }
+                for (int fetch = 1; fetch <= 3; fetch++)
+                {
+                    app.Fetch();
+                    app.Find<Button>("ucJobsComplete1", "btnClose").PerformClick();
+                }
+
+                Assert.Equal(12, Directory.GetDirectories(app.Root + "/pc").Length);
+                foreach (string job in Directory.GetDirectories(app.Root + "/pc"))
+                {
+                    string title = Read(job + "/noSyInfo.noSyInfo").Split(' ')[0];
+                    Assert.Contains("<h1>" + title + "</h1>", Read(job + "/file_1.html"));
+                }
+            }
+        }
+
+        [Fact]
         public void AFetchErrorShowsTheMessagePanel()
         {
             using (Site site = TestSite())
@@ -158,8 +187,10 @@ namespace noSy.Tests
                 app.Start();
                 app.AddJob("Site", site.Url + "index.html", 1);
                 app.Tool("toolStripButton4").PerformClick();
-                app.PumpUntil(delegate { return app.Find<Control>("ucMessage1").Visible; });
+                app.PumpUntil(delegate { return app.Find<Control>("ucJobsComplete1").Visible; });
 
+                Assert.True(app.Find<Control>("ucMessage1").Visible);
+                Assert.False(app.Find<Control>("ucMessage1").InvokeRequired);
                 Assert.Equal("Error", app.Find<Label>("ucMessage1", "lblHeading").Text);
                 Assert.Contains("An IO error has occurred.", app.Find<Label>("ucMessage1", "lblMessage").Text);
                 app.Find<Button>("ucMessage1", "btnClose").PerformClick();

@@ -63,6 +63,8 @@ namespace noSyFetch
 
         private int _id;
 
+        private static object rootLock = new object();
+
         public nosyFetch()
         {
 
@@ -176,25 +178,29 @@ namespace noSyFetch
             useProxy = settings.UseProxy;
             proxyAddress = settings.ProxyAddress;
             proxyPort = settings.ProxyPort;
-            rootDir = GetNextRoot();
-            if (!Directory.Exists(offlineRoot + rootDir))
+            // jobs fetched together must not pick the same folder
+            lock (rootLock)
             {
-                Directory.CreateDirectory(offlineRoot + rootDir);
-            }
-            else
-            {
-                while (Directory.Exists(offlineRoot + rootDir))
+                rootDir = GetNextRoot();
+                if (!Directory.Exists(offlineRoot + rootDir))
                 {
-                    try
-                    {
-                        Directory.Delete(offlineRoot + rootDir, true);
-                    }
-                    catch (Exception ex)
-                    {
-                        throw ex;
-                    }
+                    Directory.CreateDirectory(offlineRoot + rootDir);
                 }
-                Directory.CreateDirectory(offlineRoot + rootDir);
+                else
+                {
+                    while (Directory.Exists(offlineRoot + rootDir))
+                    {
+                        try
+                        {
+                            Directory.Delete(offlineRoot + rootDir, true);
+                        }
+                        catch (Exception ex)
+                        {
+                            throw ex;
+                        }
+                    }
+                    Directory.CreateDirectory(offlineRoot + rootDir);
+                }
             }
 
             result = offlineRoot + rootDir;

@@ -828,15 +828,22 @@ namespace noSyControls
             { location = fetch.Fetch(thisJob, this.settings, worker, e); }
             catch (IOException)
             {
-                ucMessage1.MessageType = ucMessage.MessageTypes.Error;
-                ucMessage1.ResultMessage = "An IO error has occurred. \n\nHelp : Please ensure that no other applications are using any previously fetched files.";
-                ShowPanel("Message");
+                // the message panel is set and shown on the window's thread
+                this.Invoke((MethodInvoker)delegate
+                {
+                    ucMessage1.MessageType = ucMessage.MessageTypes.Error;
+                    ucMessage1.ResultMessage = "An IO error has occurred. \n\nHelp : Please ensure that no other applications are using any previously fetched files.";
+                    ShowPanel("Message");
+                });
             }
             catch (Exception ex)
             {
-                ucMessage1.MessageType = ucMessage.MessageTypes.Error;
-                ucMessage1.ResultMessage = ex.Message;
-                ShowPanel("Message");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    ucMessage1.MessageType = ucMessage.MessageTypes.Error;
+                    ucMessage1.ResultMessage = ex.Message;
+                    ShowPanel("Message");
+                });
             }
 
             if (worker.CancellationPending == true)
