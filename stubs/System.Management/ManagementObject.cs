@@ -1,11 +1,12 @@
 // Stand-in for WMI's System.Management, which Mono does not provide.
 // noSy asks only one thing of it: the FreeSpace of a win32_logicaldisk,
-// which this answers with the free space that System.IO.DriveInfo reports.
+// which this answers with the free space that System.IO.DriveInfo reports,
+// and disposes it after.
 using System.IO;
 
 namespace System.Management
 {
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private string drive;
         private ulong freeSpace;
@@ -23,6 +24,10 @@ namespace System.Management
         public void Get()
         {
             freeSpace = (ulong)new DriveInfo(drive).AvailableFreeSpace;
+        }
+
+        public void Dispose()
+        {
         }
 
         public object this[string propertyName]

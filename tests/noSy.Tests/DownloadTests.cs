@@ -79,8 +79,14 @@ namespace noSy.Tests
                 FetchedJob(app, "2", "Second at today");
                 Directory.CreateDirectory(app.Root + "/pc/3");
                 app.Start();
-                for (int run = 0; run < 2; run++)
+                for (int run = 0; run < 3; run++)
                 {
+                    if (run == 1)
+                    {
+                        // the PSP's bookmarks without noSy's, and a backup left by a save that failed
+                        nosyBookmarks.nosyBookmarks.CreateBookmarkFile(Browser + "bookmarks.html");
+                        File.WriteAllText(Browser + "bookmarks.html_BAK", "");
+                    }
                     app.Tool("toolStripButton5").PerformClick();
                     // as on a PC where GetPspPaths finds the PSP
                     ucDownload download = app.Find<ucDownload>("ucDownload1");

@@ -24,7 +24,7 @@ namespace noSy.Tests
         {
             Site site = new Site();
             site.Add("index.html", "<html><head><link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"><script src=\"$SITE$app.js\"></script></head>"
-                + "<body><a href=\"page2.html\">Two</a> <a href=\"http://offsite.invalid/away.html\">Away</a><img src=\"big.png\"><img src=\"small.png\"></body></html>");
+                + "<body><a href=\"page2.html\">Two</a> <a href=\"http://offsite.invalid/away.html\">Away</a><img src=\"big.png\"><img src=\"small.png\"> <a href=\"sub/page.html\">Sub</a></body></html>");
             site.Add("page2.html", "<html><body><a href=\"index.html\">Home</a> <a href=\"page3.html\">Three</a></body></html>");
             site.Add("page3.html", "<html><body>Too deep</body></html>");
             site.Add("style.css", "body { background: url($SITE$bg.png); }");
@@ -32,6 +32,13 @@ namespace noSy.Tests
             site.Files["big.png"] = Png(1000, 600);
             site.Files["small.png"] = Png(100, 50);
             site.Files["bg.png"] = Png(10, 10);
+            site.Add("sub/page.html", "<html><head><link rel=\"stylesheet\" type=\"text/css\" href=\"sub.css\"><script src=\"sub.js\"></script></head>"
+                + "<body style=\"background: url('back.gif')\"><img src=\"pic.gif\"></body></html>");
+            site.Add("sub/sub.css", "div { background: url(dot.gif); }");
+            site.Add("sub/sub.js", "var sub = 2;");
+            site.Add("sub/pic.gif", "pic");
+            site.Add("sub/back.gif", "back");
+            site.Add("sub/dot.gif", "dot");
             return site;
         }
 
@@ -78,6 +85,17 @@ namespace noSy.Tests
                 Assert.Equal(new[] { new Size(1000, 600), new Size(100, 50) }, Images(job));
                 Assert.StartsWith("Site at ", Read(job + "noSyInfo.noSyInfo"));
                 Assert.DoesNotContain(site.Requests, delegate (string r) { return r.Contains("page3"); });
+                // a page in a subfolder, whose files are given relative to it
+                string sub = Read(job + "file_4.html");
+                Assert.Contains("<img src=\"image_3.gif\">", sub);
+                Assert.Contains("url('image_4.gif')", sub);
+                Assert.Contains("src=\"script_2.js\"", sub);
+                Assert.Contains("href=\"css_2.css\"", sub);
+                Assert.Equal("pic", Read(job + "image_3.gif"));
+                Assert.Equal("back", Read(job + "image_4.gif"));
+                Assert.Equal("var sub = 2;", Read(job + "script_2.js"));
+                Assert.Equal("div { background: url(cssobj_2_1.gif); }", Read(job + "css_2.css"));
+                Assert.Equal("dot", Read(job + "cssobj_2_1.gif"));
 
                 app.Find<Button>("ucJobsComplete1", "btnClose").PerformClick();
                 Assert.True(app.Tool("toolStripButton4").Enabled);

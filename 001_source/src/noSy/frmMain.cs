@@ -74,10 +74,12 @@ namespace noSy
 
         private void btnSettings_Click(object sender, EventArgs e)
         {
-            frmSettings settingsForm = new frmSettings();
-            if (settingsForm.ShowDialog(this) == DialogResult.OK)
+            using (frmSettings settingsForm = new frmSettings())
             {
-                settings = noSySettings.LoadSettingsFromFile();
+                if (settingsForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    settings = noSySettings.LoadSettingsFromFile();
+                }
             }
         }
 

@@ -267,13 +267,13 @@ namespace noSyFetch
                 worker.ReportProgress(0, new ProgressReport(jobIndex, "Fetching Files", _fileCount, -1, -1, -1, -1));
 
                 IList<string> pageLinks = findLinks(pageData);
-                List<string> pageImages = findImages(pageData, url);
-                List<string> pageCss = findCSS(pageData, url);
-                List<string> pageScripts = findScripts(pageData, url);
+                List<string> pageImages = findImages(pageData);
+                List<string> pageCss = findCSS(pageData);
+                List<string> pageScripts = findScripts(pageData);
 
-                storeImages(pageImages);
-                storeCSS(pageCss);
-                storeScripts(pageScripts);
+                storeImages(pageImages, url);
+                storeCSS(pageCss, url);
+                storeScripts(pageScripts, url);
                 pageData = null;
 
                 if (recurseLevel < maxRecurseLevel)
@@ -504,11 +504,11 @@ namespace noSyFetch
                     string htmlData = pageReader.ReadToEnd();
                     pageReader.Close();
 
-                    IList<string> pageCss = findCSS(htmlData, kvPair.Key);
+                    IList<string> pageCss = findCSS(htmlData);
 
                     foreach (string link in pageCss)
                     {
-                        DoCSSRemap(ref htmlData, link);
+                        DoCSSRemap(ref htmlData, link, kvPair.Key);
                     }
 
                     StreamWriter pageWriter = File.CreateText(offlineRoot + "/" + rootDir + "/" + prefix_file + kvPair.Value + ".html");
@@ -539,13 +539,13 @@ namespace noSyFetch
                             string htmlData = pageReader.ReadToEnd();
                             pageReader.Close();
 
-                            IList<string> pageImages = findImages(htmlData, kvPair.Key);
+                            IList<string> pageImages = findImages(htmlData);
 
                             foreach (string link in pageImages)
                             {
                                 if (worker.CancellationPending == false)
                                 {
-                                    DoImageRemap(ref htmlData, link);
+                                    DoImageRemap(ref htmlData, link, kvPair.Key);
                                 }
                             }
 
@@ -576,11 +576,11 @@ namespace noSyFetch
                     string htmlData = pageReader.ReadToEnd();
                     pageReader.Close();
 
-                    IList<string> pageScripts = findScripts(htmlData, kvPair.Key);
+                    IList<string> pageScripts = findScripts(htmlData);
 
                     foreach (string link in pageScripts)
                     {
-                        DoScriptRemap(ref htmlData, link);
+                        DoScriptRemap(ref htmlData, link, kvPair.Key);
                     }
 
                     StreamWriter pageWriter = File.CreateText(offlineRoot + "/" + rootDir + "/" + prefix_file + kvPair.Value + ".html");
@@ -666,7 +666,12 @@ namespace noSyFetch
                     htmlData = htmlData.Replace("HtTpS:/", "#");
                     htmlData = htmlData.Replace("HttPS:/", "#");
                     htmlData = htmlData.Replace("HTTPs:/", "#");
-                    htmlData = htmlData.Replace("HTTpS:/", "#");
+                    htmlData = htmlData.Replace("HttpS:/", "#");
+                    htmlData = htmlData.Replace("hTTps:/", "#");
+                    htmlData = htmlData.Replace("hTTpS:/", "#");
+                    htmlData = htmlData.Replace("hTTPs:/", "#");
+                    htmlData = htmlData.Replace("hTtPS:/", "#");
+                    htmlData = htmlData.Replace("htTPS:/", "#");
                     htmlData = htmlData.Replace("HTtPS:/", "#");
                     htmlData = htmlData.Replace("HtTPS:/", "#");
                     htmlData = htmlData.Replace("hTTPS:/", "#");
@@ -697,11 +702,11 @@ namespace noSyFetch
 
         #region Remapping Functions
 
-        private void DoImageRemap(ref string htmlData, string link)
+        private void DoImageRemap(ref string htmlData, string link, string pageUrl)
         {
             if (link != "")
             {
-                if (masterImageStore.ContainsKey(link))
+                if (masterImageStore.ContainsKey(FixUrl(pageUrl, link)))
                 {
                     string newPath = "";
                     // Get file extension
@@ -712,7 +717,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_image + masterImageStore[link].ToString();
+                    newPath = prefix_image + masterImageStore[FixUrl(pageUrl, link)].ToString();
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link, newPath);
                 }
@@ -723,11 +728,11 @@ namespace noSyFetch
             }
         }
 
-        private void DoScriptRemap(ref string htmlData, string link)
+        private void DoScriptRemap(ref string htmlData, string link, string pageUrl)
         {
             if (link != "")
             {
-                if (masterScriptStore.ContainsKey(link))
+                if (masterScriptStore.ContainsKey(FixUrl(pageUrl, link)))
                 {
                     string newPath = "";
                     // Get file extension
@@ -738,7 +743,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_script + masterScriptStore[link].ToString();
+                    newPath = prefix_script + masterScriptStore[FixUrl(pageUrl, link)].ToString();
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link + "\"", newPath + "\"");
                     htmlData = htmlData.Replace(link + "'", newPath + "'");
@@ -752,11 +757,11 @@ namespace noSyFetch
             }
         }
 
-        private void DoCSSRemap(ref string htmlData, string link)
+        private void DoCSSRemap(ref string htmlData, string link, string pageUrl)
         {
             if (link != "")
             {
-                if (masterCSSStore.ContainsKey(link))
+                if (masterCSSStore.ContainsKey(FixUrl(pageUrl, link)))
                 {
                     string newPath = "";
                     // Get file extension
@@ -767,7 +772,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_css + masterCSSStore[link].ToString();
+                    newPath = prefix_css + masterCSSStore[FixUrl(pageUrl, link)].ToString();
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link + "\"", newPath + "\"");
                     htmlData = htmlData.Replace(link + "'", newPath + "'");
@@ -891,27 +896,27 @@ namespace noSyFetch
             }
         }
 
-        private void storeImages(IList<string> pageImages)
+        private void storeImages(IList<string> pageImages, string pageUrl)
         {
             foreach (string link in pageImages)
             {
-                storeImage(link);
+                storeImage(FixUrl(pageUrl, link));
             }
         }
 
-        private void storeScripts(IList<string> pageScripts)
+        private void storeScripts(IList<string> pageScripts, string pageUrl)
         {
             foreach (string link in pageScripts)
             {
-                storeScript(link);
+                storeScript(FixUrl(pageUrl, link));
             }
         }
 
-        private void storeCSS(IList<string> pageCSS)
+        private void storeCSS(IList<string> pageCSS, string pageUrl)
         {
             foreach (string link in pageCSS)
             {
-                storeNewCSS(link);
+                storeNewCSS(FixUrl(pageUrl, link));
             }
         }
 
@@ -1110,7 +1115,7 @@ namespace noSyFetch
                     htmlData = sr.ReadToEnd();
                     sr.Close();
                 }
-                IList<string> cssObjects = findCSSObjects(htmlData, GetRootUrl(url));
+                IList<string> cssObjects = findCSSObjects(htmlData);
                 int counter = 0;
                 Dictionary<string, string> cssObjectStore = new Dictionary<string, string>();
 
@@ -1126,7 +1131,7 @@ namespace noSyFetch
 
                 foreach (KeyValuePair<string, string> kvPair in cssObjectStore)
                 {
-                    readFile(kvPair.Key, kvPair.Value, offlineRoot, rootDir, prefix_cssobj);
+                    readFile(FixUrl(url, kvPair.Key), kvPair.Value, offlineRoot, rootDir, prefix_cssobj);
                 }
 
                 foreach (KeyValuePair<string, string> kvPair in cssObjectStore)
@@ -1176,7 +1181,7 @@ namespace noSyFetch
             return retStrings;
         }
 
-        private List<string> findImages(string htmlData, string url)
+        private List<string> findImages(string htmlData)
         {
             List<string> retStrings = new List<string>();
 
@@ -1197,7 +1202,7 @@ namespace noSyFetch
                 {
                     if ("src" == m1.Groups[1].ToString().ToLower())
                     {
-                        retStrings.Add(FixUrl(url, m1.Groups[2].ToString()));
+                        retStrings.Add(m1.Groups[2].ToString());
                         break;
                     }
                 }
@@ -1207,17 +1212,17 @@ namespace noSyFetch
             foreach (Match match in collection)
             {
                 string mtest = match.ToString().Substring(4);
-                string link = mtest.TrimEnd(')');
+                string link = mtest.TrimEnd(')').Trim('\"', '\'');
                 if (link.Length > 4)
                 {
-                    retStrings.Add(FixUrl(url, link));
+                    retStrings.Add(link);
                 }
             }
             
             return retStrings;
         }
 
-        private List<string> findCSSObjects(string htmlData, string url)
+        private List<string> findCSSObjects(string htmlData)
         {
             List<string> retStrings = new List<string>();
 
@@ -1230,13 +1235,13 @@ namespace noSyFetch
                 link = link.Trim('\'');
                 if (link.Length > 4)
                 {
-                    retStrings.Add(FixUrl(url, link));
+                    retStrings.Add(link);
                 }
             }
             return retStrings;
         }
 
-        private List<string> findScripts(string htmlData, string url)
+        private List<string> findScripts(string htmlData)
         {
             List<string> retStrings = new List<string>();
 
@@ -1246,7 +1251,7 @@ namespace noSyFetch
                 {
                     if ("src" == m1.Groups[1].ToString().ToLower())
                     {
-                        retStrings.Add(FixUrl(url, m1.Groups[2].ToString()));
+                        retStrings.Add(m1.Groups[2].ToString());
                         break;
                     }
                 }
@@ -1254,7 +1259,7 @@ namespace noSyFetch
             return retStrings;
         }
 
-        private List<string> findCSS(string htmlData, string url)
+        private List<string> findCSS(string htmlData)
         {
             List<string> retStrings = new List<string>();
 
@@ -1283,7 +1288,7 @@ namespace noSyFetch
                 {
                     if (link.ToLower().EndsWith(".css"))
                     {
-                        retStrings.Add(FixUrl(url, link));
+                        retStrings.Add(link);
                     }
                 }
             }
@@ -1299,7 +1304,7 @@ namespace noSyFetch
                 }
                 if (lastPart != "")
                 {
-                    retStrings.Add(FixUrl(url, lastPart));
+                    retStrings.Add(lastPart);
                 }
             }
             return retStrings;

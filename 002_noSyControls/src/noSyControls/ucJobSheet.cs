@@ -333,6 +333,8 @@ namespace noSyControls
             WA.WA_settings = noSySettings.LoadSettingsFromFile();
 
             InitializeFetchBackgoundWorker(fetchBGW);
+            // the row counts as running before any job of this fetch can end
+            ((DataGridViewProgressCell)this.dataGridView1.Rows[JobSheet.IndexOf(thisJob)].Cells["Progress_Col"]).Complete = false;
             // start async operation
             fetchBGW.RunWorkerAsync(WA);
         }
@@ -659,6 +661,7 @@ namespace noSyControls
                     {
                         totsize = 0;
                         GetDirSize(subsrc.FullName);
+                        if (totsize < 0) return "DirSizeError";
                     }
                     catch
                     {
@@ -720,10 +723,12 @@ namespace noSyControls
 
         private long GetDiskSpace(string driveletter)
         {
-            ManagementObject disk = new ManagementObject(@"win32_logicaldisk.deviceid=""" + driveletter.ToLower() + ":\"");
-            disk.Get();
-            ulong size = (ulong)disk["FreeSpace"];
-            return (long)size;
+            using (ManagementObject disk = new ManagementObject(@"win32_logicaldisk.deviceid=""" + driveletter.ToLower() + ":\""))
+            {
+                disk.Get();
+                ulong size = (ulong)disk["FreeSpace"];
+                return (long)size;
+            }
         }
 
         
@@ -816,7 +821,6 @@ namespace noSyControls
             int jobIndex = thisJob.Index;
 
             DataGridViewRow row = this.dataGridView1.Rows[JobSheet.IndexOf(thisJob)];
-            ((DataGridViewProgressCell)row.Cells["Progress_Col"]).Complete = false;
             // call method to do job
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(0, new noSyFetch.nosyFetch.ProgressReport(jobIndex, "Starting Fetch", 0, 0, 0, 0, 0));
@@ -858,7 +862,7 @@ namespace noSyControls
                 return_WA.JobIndex = jobIndex;
                 return_WA.Location = location;
                 e.Result = return_WA;
-                worker.ReportProgress(0, new noSyFetch.nosyFetch.ProgressReport(jobIndex, "Fetch Complete", -1, 100,100,100,100));
+                worker.ReportProgress(0, new noSyFetch.nosyFetch.ProgressReport(jobIndex, location == "" ? "Fetch Failed" : "Fetch Complete", -1, 100,100,100,100));
             }
         }
 

@@ -423,7 +423,7 @@ namespace noSyClasses
 			
 			foreach (DriveInfo lDrive in lDrives)
 			{
-				if (lDrive.IsReady && lDrive.DriveFormat == "FAT" && lDrive.DriveType == DriveType.Removable)
+				if (lDrive.IsReady && (lDrive.DriveFormat == "FAT" || lDrive.DriveFormat == "FAT32") && lDrive.DriveType == DriveType.Removable)
 				{
 					if (Directory.Exists (lDrive.RootDirectory + @"PSP\COMMON"))
 					{

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 
 namespace nosyBookmarks
 {
@@ -48,9 +49,10 @@ namespace nosyBookmarks
             {
                 if (File.Exists(sourcePath))
                 {
-                    StreamReader readBkmkFile = File.OpenText(sourcePath);
-                    bookmarks = readBkmkFile.ReadToEnd();
-                    readBkmkFile.Close();
+                    using (StreamReader readBkmkFile = File.OpenText(sourcePath))
+                    {
+                        bookmarks = readBkmkFile.ReadToEnd();
+                    }
                 }
             }
             catch (Exception e)
@@ -66,6 +68,8 @@ namespace nosyBookmarks
         {
             // Get existing bookmarks.
             string existingBookmarks = GetBookmarks(sourcePath);
+            title = WebUtility.HtmlEncode(title);
+            url = WebUtility.HtmlEncode(url);
 
             // Check if the bookmark already exists in the file.
             if (!((existingBookmarks).Contains(title) & (existingBookmarks).Contains(url)))
@@ -91,7 +95,7 @@ namespace nosyBookmarks
             {
                 if (File.Exists(destPath))
                 {
-                    File.Copy(destPath, destPath + "_BAK");
+                    File.Copy(destPath, destPath + "_BAK", true);
                 }
             }
             catch (Exception e)
@@ -102,9 +106,10 @@ namespace nosyBookmarks
             // Save new string to bookmark file.
             try
             {
-                StreamWriter writeBkmkFile = File.CreateText(destPath);
-                writeBkmkFile.Write(newBookmarks);
-                writeBkmkFile.Close();
+                using (StreamWriter writeBkmkFile = File.CreateText(destPath))
+                {
+                    writeBkmkFile.Write(newBookmarks);
+                }
             }
             catch (Exception e)
             {
