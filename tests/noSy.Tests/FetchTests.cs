@@ -63,7 +63,7 @@ namespace noSy.Tests
                 app.AddJob("Site", site.Url + "index.html", 2);
                 app.Tool("toolStripButton4").PerformClick();
                 Assert.Equal(Color.Lime, app.Find<Control>("ledGreen").BackColor);
-                app.Fetch();
+                app.PumpUntil(delegate { return app.Find<Control>("ucJobsComplete1").Visible; });
 
                 Assert.True(app.Find<Control>("ucJobsComplete1").Visible);
                 Assert.Equal(Color.DimGray, app.Find<Control>("ledGreen").BackColor);
