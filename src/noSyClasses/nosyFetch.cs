@@ -7,7 +7,6 @@ using noSyClasses;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using noSyFetch;
 using System.ComponentModel;
 
 namespace noSyFetch
@@ -717,7 +716,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_image + masterImageStore[FixUrl(pageUrl, link)].ToString();
+                    newPath = prefix_image + masterImageStore[FixUrl(pageUrl, link)];
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link, newPath);
                 }
@@ -743,7 +742,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_script + masterScriptStore[FixUrl(pageUrl, link)].ToString();
+                    newPath = prefix_script + masterScriptStore[FixUrl(pageUrl, link)];
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link + "\"", newPath + "\"");
                     htmlData = htmlData.Replace(link + "'", newPath + "'");
@@ -772,7 +771,7 @@ namespace noSyFetch
                     {
                         extension = link.Substring(dotLoc);
                     }
-                    newPath = prefix_css + masterCSSStore[FixUrl(pageUrl, link)].ToString();
+                    newPath = prefix_css + masterCSSStore[FixUrl(pageUrl, link)];
                     newPath = newPath + extension;
                     htmlData = htmlData.Replace(link + "\"", newPath + "\"");
                     htmlData = htmlData.Replace(link + "'", newPath + "'");
@@ -795,7 +794,7 @@ namespace noSyFetch
                     string newPath = "";
                     if (sameDomain == true)
                     {
-                        newPath = prefix_file + masterUrlStore[FixUrl(storedPage.Key, link)].ToString();
+                        newPath = prefix_file + masterUrlStore[FixUrl(storedPage.Key, link)];
                         htmlData = htmlData.Replace(link + "\"", newPath + ".html\"");
                         htmlData = htmlData.Replace(link + "'", newPath + ".html'");
                         htmlData = htmlData.Replace(link + ">", newPath + ".html>");
@@ -1082,9 +1081,9 @@ namespace noSyFetch
                 string fileExt = url.Substring(url.LastIndexOf("."));
                 
                 
-                System.Uri img = new System.Uri(url);
+                Uri fileUri = new Uri(url);
 
-                wcClient.DownloadFile(img, offlineRoot + "\\" + rootDir + "\\" + prefix + newname + fileExt);
+                wcClient.DownloadFile(fileUri, offlineRoot + "\\" + rootDir + "\\" + prefix + newname + fileExt);
                 _fileCount++;
 
             }
@@ -1095,7 +1094,6 @@ namespace noSyFetch
 
         private void readCSSFile(string url, string newname, string offlineRoot, string rootDir, string prefix, string parentPath)
         {
-            WebClient wcClient = new WebClient();
             string htmlData = "";
             try
             {
@@ -1169,7 +1167,7 @@ namespace noSyFetch
 
             foreach (Match m0 in Regex.Matches(htmlData, @"(?<anchor><\s*(a|area)\s*(?:(?:\b\w+\b\s*(?:=\s*(?:""[^""]*""|'[^']*'|[^""'<> ]+)\s*)?)*)?\s*>)", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
             {
-                foreach (Match m1 in Regex.Matches(m0.Value.ToString(), @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
+                foreach (Match m1 in Regex.Matches(m0.Value, @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
                 {
                     if ("href" == m1.Groups[1].ToString().ToLower() && !m1.Groups[2].ToString().StartsWith("#"))
                     {
@@ -1187,7 +1185,7 @@ namespace noSyFetch
 
             foreach (Match m0 in Regex.Matches(htmlData, @"<img[^>]*>", RegexOptions.Compiled | RegexOptions.IgnoreCase))
             {
-                foreach (Match m1 in Regex.Matches(m0.Value.ToString(), @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
+                foreach (Match m1 in Regex.Matches(m0.Value, @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
                 {
                     if ("src" == m1.Groups[1].ToString().ToLower())
                     {
@@ -1198,7 +1196,7 @@ namespace noSyFetch
             }
             foreach (Match m0 in Regex.Matches(htmlData, @"<input[^>]*type=[ '""]?image[^>]*>", RegexOptions.Compiled | RegexOptions.IgnoreCase))
             {
-                foreach (Match m1 in Regex.Matches(m0.Value.ToString(), @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
+                foreach (Match m1 in Regex.Matches(m0.Value, @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
                 {
                     if ("src" == m1.Groups[1].ToString().ToLower())
                     {
@@ -1247,7 +1245,7 @@ namespace noSyFetch
 
             foreach (Match m0 in Regex.Matches(htmlData, @"<script[^\n^>]*>", RegexOptions.Compiled | RegexOptions.IgnoreCase))
             {
-                foreach (Match m1 in Regex.Matches(m0.Value.ToString(), @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
+                foreach (Match m1 in Regex.Matches(m0.Value, @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
                 {
                     if ("src" == m1.Groups[1].ToString().ToLower())
                     {
@@ -1265,7 +1263,7 @@ namespace noSyFetch
 
             foreach (Match m0 in Regex.Matches(htmlData, @"<link[^\n^>]*text/css[^\n^>]*>", RegexOptions.Compiled | RegexOptions.IgnoreCase))
             {
-                foreach (Match m1 in Regex.Matches(m0.Value.ToString(), @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
+                foreach (Match m1 in Regex.Matches(m0.Value, @"(?<name>\b\w+\b)\s*=\s*(""(?<value>[^""]*)""|'(?<value>[^']*)'|(?<value>[^""'<> \s]+)\s*)+", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture))
                 {
                     if ("href" == m1.Groups[1].ToString().ToLower())
                     {
@@ -1296,9 +1294,9 @@ namespace noSyFetch
             foreach (Match m0 in Regex.Matches(htmlData, @"@import.*css", RegexOptions.Compiled | RegexOptions.IgnoreCase))
             {
                 string mbit = m0.ToString();
-                int findIndex = mbit.ToString().LastIndexOf(" ");
+                int findIndex = mbit.LastIndexOf(" ");
                 string lastPart = "";
-                if ((findIndex + 2) <= (mbit.ToString().Length - 1))
+                if ((findIndex + 2) <= (mbit.Length - 1))
                 {
                     lastPart = mbit.Substring(findIndex + 2);
                 }
