@@ -176,17 +176,9 @@ namespace noSyControls
 
                 JobSheet.Clear();
 
-                string title;
-                string URL;
-                int depth;
-
                 foreach (Job thejob in NJS.Jobs)
                 {
-                    title = thejob.Title;
-                    URL = thejob.URL;
-                    depth = thejob.MaxDepth;
-
-                    AddStartPoint(title, URL, depth);
+                    AddStartPoint(thejob.Title, thejob.URL, thejob.MaxDepth);
                 }
 
                 
@@ -229,24 +221,15 @@ namespace noSyControls
             catch { }
 
             //Force load
-            string fname = jobFile;
             nextJobId = 0;
-            NJS = noSyJobSheet.LoadJobsFromFile(fname);
+            NJS = noSyJobSheet.LoadJobsFromFile(jobFile);
             this.dataGridView1.Rows.Clear();
 
             JobSheet.Clear();
 
-            string title;
-            string URL;
-            int depth;
-
             foreach (Job thejob in NJS.Jobs)
             {
-                title = thejob.Title;
-                URL = thejob.URL;
-                depth = thejob.MaxDepth;
-
-                AddStartPoint(title, URL, depth);
+                AddStartPoint(thejob.Title, thejob.URL, thejob.MaxDepth);
             }
 
             //Do fetch
@@ -508,11 +491,11 @@ namespace noSyControls
                     string infostrd = "";
                     try
                     {
-                        if (File.Exists(dir.FullName.ToString() + "\\noSyInfo.noSyInfo"))
+                        if (File.Exists(dir.FullName + "\\noSyInfo.noSyInfo"))
                         {
                             //get info from infofile
                             StreamReader sr = File.OpenText(
-                            dir.FullName.ToString() + "\\noSyInfo.noSyInfo");
+                            dir.FullName + "\\noSyInfo.noSyInfo");
                             infostrd = sr.ReadToEnd();
                             sr.Close();
                         }
@@ -949,7 +932,7 @@ namespace noSyControls
             if (Mode == "")
             {
                 //Check if there are any jobs
-                bool jobsExist = new bool();
+                bool jobsExist;
                 if (this.dataGridView1.Rows.Count == 0)
                 {
                     //there are no jobs
@@ -993,7 +976,7 @@ namespace noSyControls
         public void RemoveStartPoint()
         {
             //get the index
-            int index = System.Convert.ToInt32(this.dataGridView1.SelectedRows[0].Index);
+            int index = this.dataGridView1.SelectedRows[0].Index;
 
             //remove it from the rows
             this.dataGridView1.Rows.RemoveAt(index);
