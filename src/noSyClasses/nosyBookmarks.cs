@@ -21,9 +21,8 @@ namespace nosyBookmarks
         public static void CreateBookmarkFile(string destPath)
         {
             string newBookmarks = "";
-            int ascii10 = 0x0A;
             // Line Feed
-            char LF = (char)ascii10;
+            char LF = '\n';
 
             newBookmarks += "<!--Ver.01-->" + LF;
             newBookmarks += "<!DOCTYPE Bookmark-file-1>" + LF;
@@ -72,7 +71,7 @@ namespace nosyBookmarks
             url = WebUtility.HtmlEncode(url);
 
             // Check if the bookmark already exists in the file.
-            if (!((existingBookmarks).Contains(title) & (existingBookmarks).Contains(url)))
+            if (!(existingBookmarks.Contains(title) & existingBookmarks.Contains(url)))
             {
                 // Create a new bookmark.
                 string newBookmark = "    <DT><A HREF=\"" + url + "\" ADD_DATE=\"1142883014\" LAST_VISIT=\"1142883014\" LAST_MODIFIED=\"1142883014\" LAST_CHARSET=\"UTF-8\">" + title + "</A>";
